@@ -1,0 +1,7 @@
+namespace CommonUtils.OsFiles.XmlDocumentWrapper
+{
+    public interface IXmlDocumentWrapperProvider
+    {
+        IXmlDocumentWrapper GetXmlDocumentWrapper();
+    }
+}

@@ -1,0 +1,9 @@
+namespace CommonUtils.OsSystem.Wpf
+{
+    public interface INotifyIconWrapper
+    {
+        bool Visible { get; set; }
+
+        void Dispose();
+    }
+}
