@@ -1,6 +1,7 @@
 using CommonUtils.OsCommandLine;
 using System;
 using System.IO;
+using System.Linq;
 using Xunit;
 
 namespace CommonUtils.Tests
@@ -102,6 +103,10 @@ namespace CommonUtils.Tests
             Assert.Contains("Verbose output", help);
             Assert.Contains("-f,-file <value>", help);
             Assert.Contains("File to read", help);
+            Assert.DoesNotContain("\0", help);
+            string[] options = help.Split('\n').Where(line => line.StartsWith("  -")).ToArray();
+            Assert.Equal(2, options.Length);
+            Assert.All(options, line => Assert.Equal(options[0].IndexOf('\t'), line.IndexOf('\t')));
 
             foreach (string[] parts in new[] { new[] { "", "d", "1" }, new[] { "n", "", "1" }, new[] { "n", "d", "" } })
             {

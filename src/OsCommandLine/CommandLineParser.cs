@@ -142,7 +142,7 @@ namespace CommonUtils.OsCommandLine
                     tempStringBuilder.Append(" <value>");
                 }
 
-                string str = new string('\0', PARAMS_PLACEHOLDER_SIZE);
+                string str = new string(' ', PARAMS_PLACEHOLDER_SIZE);
                 char[] formattedStr = str.ToCharArray();
                 for (int i = 0; i < tempStringBuilder.Length && i < str.Length; i++)
                 {
