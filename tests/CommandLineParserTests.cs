@@ -40,6 +40,11 @@ namespace CommonUtils.Tests
             Assert.Equal(CommandLineParserReturnCode.SUCCESS, parser.GetValueDetails("file", out CommandLineParameter valueDetails));
             Assert.Equal(new[] { "f", "file" }, valueDetails.Parameters);
             Assert.Equal("in.txt", ((CommandLineValue)valueDetails).Value);
+
+            CommandLineParser emptyValue = CreateParser();
+            Assert.Equal(CommandLineParserReturnCode.SUCCESS, emptyValue.Parse(new[] { "-f", "" }));
+            Assert.Equal(CommandLineParserReturnCode.SUCCESS, emptyValue.GetValue("file", out string empty));
+            Assert.Equal(string.Empty, empty);
         }
 
         [Fact]

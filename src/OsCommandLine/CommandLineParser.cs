@@ -225,7 +225,7 @@ namespace CommonUtils.OsCommandLine
                 commandLineParameter.IsSet = true;
                 if (commandLineParameter is CommandLineValue)
                 {
-                    if (i + 1 < numberOfArgs && cmdLineArgs[i + 1][0] != '-' && cmdLineArgs[i + 1][0] != '/')
+                    if (i + 1 < numberOfArgs && cmdLineArgs[i + 1].IndexOfAny(new[] { '-', '/' }) != 0)
                     {
                         if (!(commandLineParameter is CommandLineValue commandLineValue))
                         {
