@@ -43,10 +43,10 @@ namespace CommonUtils.OsCommandLine
         public CommandLineParserReturnCode AddValue(string id, string parameters, string description)
         {
             CommandLineParserReturnCode ret;
-            CommandLineValue CommandLineValue = new CommandLineValue();
-            CommandLineValue.Id = id;
-            CommandLineValue.Description = description;
-            ret = AddSwitchValue(parameters, CommandLineValue);
+            CommandLineValue commandLineValue = new CommandLineValue();
+            commandLineValue.Id = id;
+            commandLineValue.Description = description;
+            ret = AddSwitchValue(parameters, commandLineValue);
             if (ret != CommandLineParserReturnCode.SUCCESS)
             {
                 Logger.Instance.Log(LogLevel.Error, "Failed to add value, error code: " + ret.ToString());
